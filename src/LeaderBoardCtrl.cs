@@ -117,6 +117,7 @@ namespace QuickGolf
 
         private static void ReportAchievCountGames(AchievementData item)
         {
+            IncrementAchievs(item.Id, PrefsCenter.GameOversCount - PrefsCenter.GameOversCountReported);
         }
     }
 }

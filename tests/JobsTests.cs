@@ -84,6 +84,8 @@ namespace QuickGolf.Tests
                 new AchievementData { NameAchievs = "10thLevel", Id = "level", Value = 30 },
                 new AchievementData { NameAchievs = "30Points", Id = "points", Value = 31 },
                 new AchievementData { NameAchievs = "TotalOf1000Point", Id = "total" },
+                new AchievementData { NameAchievs = "50Games", Id = "g50" },
+                new AchievementData { NameAchievs = "125Games", Id = "g125" },
             };
             LeaderBoardCtrl.ReportAchievements(achData);
             LeaderBoardCtrl.ReportAchievements(achData);
@@ -91,6 +93,8 @@ namespace QuickGolf.Tests
             Assert.Contains("level: 100%", shown);
             Assert.DoesNotContain("points", shown);
             Assert.Contains("total: 500 steps", shown);
+            Assert.Contains("g50: 60 steps", shown);
+            Assert.Contains("g125: 60 steps", shown);
             Assert.Equal(700, PrefsCenter.TotalPointsReported);
             Assert.Equal(60, PrefsCenter.GameOversCountReported);
         }
