@@ -63,15 +63,15 @@ namespace QuickGolf
             {
                 if (item.NameAchievs == "50Games")
                 {
-                    ReportAchievCountGames(item);
+                    ReportAchievCountGames(item, countGames);
                 }
                 else if (item.NameAchievs == "125Games")
                 {
-                    ReportAchievCountGames(item);
+                    ReportAchievCountGames(item, countGames);
                 }
                 else if (item.NameAchievs == "300Games")
                 {
-                    ReportAchievCountGames(item);
+                    ReportAchievCountGames(item, countGames);
                 }
                 else if (item.NameAchievs == "10thLevel")
                 {
@@ -115,9 +115,9 @@ namespace QuickGolf
             Social.ReportProgress(id, 100.0, (bool success) => { });
         }
 
-        private static void ReportAchievCountGames(AchievementData item)
+        private static void ReportAchievCountGames(AchievementData item, int countGames)
         {
-            IncrementAchievs(item.Id, PrefsCenter.GameOversCount - PrefsCenter.GameOversCountReported);
+            IncrementAchievs(item.Id, countGames);
         }
     }
 }
