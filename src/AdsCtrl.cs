@@ -41,11 +41,11 @@ namespace QuickGolf
             else
             {
                 InterstitialRequest();
-                interstitial.Show();
             }
         }
         private void InterstitialRequest()
         {
+            interstitial?.Destroy();
             interstitial = new InterstitialAd(idInter);
             requestInter = new AdRequest.Builder().Build();
             interstitial.LoadAd(requestInter);

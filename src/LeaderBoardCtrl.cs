@@ -89,11 +89,10 @@ namespace QuickGolf
                 }
                 else if (item.NameAchievs == "TotalOf1000Point")
                 {
-                    IncrementAchievs(item.Id, (PrefsCenter.TotalPoints - PrefsCenter.TotalPointsReported));
-                    PrefsCenter.TotalPointsReported = PrefsCenter.TotalPoints;
+                    int points = PrefsCenter.TotalPoints;
+                    IncrementAchievs(item.Id, (points - PrefsCenter.TotalPointsReported), (bool success) => { if (success) PrefsCenter.TotalPointsReported = points; });
                 }
             }
-            PrefsCenter.GameOversCountReported = PrefsCenter.GameOversCount;
         }
 
         public static void ResetAchievements()
@@ -105,9 +104,9 @@ namespace QuickGolf
             Social.ShowAchievementsUI();
         }
 
-        private static void IncrementAchievs(string id, int steps)
+        private static void IncrementAchievs(string id, int steps, System.Action<bool> callback)
         {
-            PlayGamesPlatform.Instance.IncrementAchievement(id, steps, (bool success) => { });
+            PlayGamesPlatform.Instance.IncrementAchievement(id, steps, callback);
         }
 
         private static void UnlockAchievAndroid(string id)
@@ -117,7 +116,8 @@ namespace QuickGolf
 
         private static void ReportAchievCountGames(AchievementData item, int countGames)
         {
-            IncrementAchievs(item.Id, countGames);
+            int games = PrefsCenter.GameOversCount;
+            IncrementAchievs(item.Id, countGames, (bool success) => { if (success) PrefsCenter.GameOversCountReported = games; });
         }
     }
 }

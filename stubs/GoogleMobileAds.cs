@@ -20,6 +20,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request) => loaded = true;
         public bool IsLoaded() => loaded;
+        public void Destroy() => loaded = false;
         public void Show()
         {
             if (loaded)

@@ -10,9 +10,9 @@ namespace GooglePlayGames
     {
         public static bool DebugLogEnabled;
         public static PlayGamesPlatform Instance = new PlayGamesPlatform();
-        private Dictionary<string, long> scores = new Dictionary<string, long>();
-        private Dictionary<string, double> progress = new Dictionary<string, double>();
-        private Dictionary<string, int> steps = new Dictionary<string, int>();
+        private Dictionary<string, long> scores = new();
+        private Dictionary<string, double> progress = new();
+        private Dictionary<string, int> steps = new();
 
         public bool authenticated { get; private set; }
         public ILocalUser localUser => this;
@@ -36,8 +36,9 @@ namespace GooglePlayGames
         }
         public void IncrementAchievement(string id, int count, Action<bool> callback)
         {
-            steps[id] = steps.GetValueOrDefault(id) + count;
-            callback(true);
+            if (authenticated)
+                steps[id] = steps.GetValueOrDefault(id) + count;
+            callback(authenticated);
         }
         public void ShowLeaderboardUI(string board) => Console.WriteLine("Leaderboard " + board + ": best score " + scores.GetValueOrDefault(board));
         public void ShowLeaderboardUI()

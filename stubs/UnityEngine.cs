@@ -28,7 +28,7 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        private static Dictionary<string, int> ints = new Dictionary<string, int>();
+        private static Dictionary<string, int> ints = new();
         public static int GetInt(string key) => ints.GetValueOrDefault(key);
         public static void SetInt(string key, int value) => ints[key] = value;
     }

@@ -25,7 +25,7 @@ namespace QuickGolf.Tests
             Application.platform = RuntimePlatform.IPhonePlayer;
             AdsCtrl.GetInstance().InitAdmob(initData);
             Application.platform = RuntimePlatform.Android;
-            Assert.Equal(2, Regex.Matches(Output(() => { AdsCtrl.GetInstance().AdmobShowinterstitial(); AdsCtrl.GetInstance().AdmobShowinterstitial(); }), "shown: i-id").Count);
+            Assert.Equal(2, Regex.Matches(Output(() => { for (int i = 0; i < 3; i++) AdsCtrl.GetInstance().AdmobShowinterstitial(); }), "shown: i-id").Count);
             AdsCtrl.GetInstance().InitAdmob(initData);
             Assert.Contains("shown: a-id", Output(AdsCtrl.GetInstance().AdmobShowinterstitial));
         }
